@@ -24,7 +24,9 @@ namespace Torvotec.SnapShot
 		{
 			// Passes the graphics object's device context straight through; the snapshot is taken
 			// from whatever that surface currently shows.
-			Snapshot(filename, gx.GetHdc(), rect);
+			IntPtr hdc = gx.GetHdc();
+			Snapshot(filename, hdc, rect);
+			gx.ReleaseHdc(hdc);
 		}
 		
 		public static void Snapshot(string filename, IntPtr AHDC, Rectangle rect)
@@ -38,7 +40,9 @@ namespace Torvotec.SnapShot
 			// Copies rect.Width by rect.Height pixels from the source DC starting at rect.Left,
 			// rect.Top into the bitmap's origin, so a rect at (10,20) lands at (0,0) of the saved
 			// image.
-			BitBlt(g.GetHdc(), 0,0, rect.Width, rect.Height, AHDC, rect.Left, rect.Top, (uint)srccopy);
+			IntPtr hdc = g.GetHdc();
+			BitBlt(hdc, 0,0, rect.Width, rect.Height, AHDC, rect.Left, rect.Top, (uint)srccopy);
+			g.ReleaseHdc(hdc);
 			bmp.Save(filename, ImageFormat.Bmp);
 
 			bmp.Dispose();
