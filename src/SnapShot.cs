@@ -25,8 +25,14 @@ namespace Torvotec.SnapShot
 			// Passes the graphics object's device context straight through; the snapshot is taken
 			// from whatever that surface currently shows.
 			IntPtr hdc = gx.GetHdc();
-			Snapshot(filename, hdc, rect);
-			gx.ReleaseHdc(hdc);
+			try
+			{
+				Snapshot(filename, hdc, rect);
+			}
+			finally
+			{
+				gx.ReleaseHdc(hdc);
+			}
 		}
 		
 		public static void Snapshot(string filename, IntPtr AHDC, Rectangle rect)
@@ -43,10 +49,15 @@ namespace Torvotec.SnapShot
 			IntPtr hdc = g.GetHdc();
 			BitBlt(hdc, 0,0, rect.Width, rect.Height, AHDC, rect.Left, rect.Top, (uint)srccopy);
 			g.ReleaseHdc(hdc);
-			bmp.Save(filename, ImageFormat.Bmp);
-
-			bmp.Dispose();
-			g.Dispose();
+			try
+			{
+				bmp.Save(filename, ImageFormat.Bmp);
+			}
+			finally
+			{
+				bmp.Dispose();
+				g.Dispose();
+			}
 
 		}
 	}
