@@ -37,8 +37,6 @@ namespace Torvotec.SnapShot
 		
 		public static void Snapshot(string filename, IntPtr AHDC, Rectangle rect)
 		{
-			const int srccopy = 0xCC0020;
-
 			// The bitmap is sized to the rectangle only; its position is applied in the copy.
 			Bitmap bmp = new Bitmap(rect.Width, rect.Height);
 
@@ -47,7 +45,7 @@ namespace Torvotec.SnapShot
 			// rect.Top into the bitmap's origin, so a rect at (10,20) lands at (0,0) of the saved
 			// image.
 			IntPtr hdc = g.GetHdc();
-			BitBlt(hdc, 0,0, rect.Width, rect.Height, AHDC, rect.Left, rect.Top, (uint)srccopy);
+			BitBlt(hdc, 0,0, rect.Width, rect.Height, AHDC, rect.Left, rect.Top, SRCCOPY);
 			g.ReleaseHdc(hdc);
 			try
 			{
